@@ -233,9 +233,9 @@ namespace RockBlocks
                                 onGoingPattern = false;
                                 currentCount = 0;
                                 patternId = 0;
-                                // This records real time, not game time, so the 15-minute expiry
-                                // below is measured in wall-clock time.
-                                egg1TimeSpan = gameTime.TotalRealTime;
+                                // This records total game time, so the 15-minute expiry below is
+                                // measured in game time.
+                                egg1TimeSpan = gameTime.TotalGameTime;
                             }
                             else
                             {
@@ -457,7 +457,7 @@ namespace RockBlocks
                                 onGoingPattern = false;
                                 currentCount = 0;
                                 patternId = 0;
-                                egg6TimeSpan = gameTime.TotalRealTime;
+                                egg6TimeSpan = gameTime.TotalGameTime;
                             }
                             else
                             {
@@ -560,14 +560,14 @@ namespace RockBlocks
             // other eggs are ended through their Finish methods.
             if (egg1 == true)
             {
-                if (egg1TimeSpan.TotalMinutes + 15 <= gameTime.TotalRealTime.TotalMinutes)
+                if (egg1TimeSpan.TotalMinutes + 15 <= gameTime.TotalGameTime.TotalMinutes)
                 {
                     egg1 = false;
                 }
             }
             if (egg6 == true)
             {
-                if (egg6TimeSpan.TotalMinutes + 15 <= gameTime.TotalRealTime.TotalMinutes)
+                if (egg6TimeSpan.TotalMinutes + 15 <= gameTime.TotalGameTime.TotalMinutes)
                 {
                     egg6 = false;
                 }

@@ -129,7 +129,9 @@ namespace RockBlocks
                     {
                         // A slot counts as free only while null; this method never clears a slot,
                         // so finished sounds keep their slots.
-                        soundEffectInstances[i] = logoSound.Play ( 0.02f );
+                        soundEffectInstances[i] = logoSound.CreateInstance ();
+                        soundEffectInstances[i].Volume = 0.02f;
+                        soundEffectInstances[i].Play ();
                         break;
                     }
                 }
@@ -140,7 +142,9 @@ namespace RockBlocks
                     // no longer held by what is returned; the caller must keep the returned array.
                     soundEffectInstances = new SoundEffectInstance[16];
 
-                    soundEffectInstances[0] = logoSound.Play ( 0.02f );
+                    soundEffectInstances[0] = logoSound.CreateInstance ();
+                    soundEffectInstances[0].Volume = 0.02f;
+                    soundEffectInstances[0].Play ();
                 }
             }
 

@@ -154,6 +154,8 @@ namespace RockBlocks
         public RockBlocksGame()
         {
             graphics = new GraphicsDeviceManager(this);
+            graphics.PreferredBackBufferWidth = 800;
+            graphics.PreferredBackBufferHeight = 600;
             Content.RootDirectory = "Content";
 
             Components.Add(new GamerServicesComponent(this));
@@ -1627,7 +1629,8 @@ namespace RockBlocks
                                                         {
                                                             if (soundEffectInstances[i] == null)
                                                             {
-                                                                soundEffectInstances[i] = rockGraphics.soundEffects[1].Play();
+                                                                soundEffectInstances[i] = rockGraphics.soundEffects[1].CreateInstance();
+                                                                soundEffectInstances[i].Play();
                                                                 break;
                                                             }
                                                         }
@@ -1640,7 +1643,8 @@ namespace RockBlocks
                                                                 soundEffectInstances[i].Dispose();
                                                             }
                                                             soundEffectInstances = new SoundEffectInstance[16];
-                                                            soundEffectInstances[0] = rockGraphics.soundEffects[1].Play();
+                                                            soundEffectInstances[0] = rockGraphics.soundEffects[1].CreateInstance();
+                                                            soundEffectInstances[0].Play();
                                                         }
                                                     }
                                                     catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
@@ -1710,7 +1714,8 @@ namespace RockBlocks
                                                                 {
                                                                     if (soundEffectInstances[i] == null)
                                                                     {
-                                                                        soundEffectInstances[i] = scoreCounter.soundEffects[2].Play();
+                                                                        soundEffectInstances[i] = scoreCounter.soundEffects[2].CreateInstance();
+                                                                        soundEffectInstances[i].Play();
                                                                         break;
                                                                     }
                                                                 }
@@ -1721,7 +1726,8 @@ namespace RockBlocks
                                                                         soundEffectInstances[i].Dispose();
                                                                     }
                                                                     soundEffectInstances = new SoundEffectInstance[16];
-                                                                    soundEffectInstances[0] = scoreCounter.soundEffects[2].Play();
+                                                                    soundEffectInstances[0] = scoreCounter.soundEffects[2].CreateInstance();
+                                                                    soundEffectInstances[0].Play();
                                                                 }
                                                             }
                                                             catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
@@ -1747,7 +1753,8 @@ namespace RockBlocks
                                                                 {
                                                                     if (soundEffectInstances[i] == null)
                                                                     {
-                                                                        soundEffectInstances[i] = scoreCounter.soundEffects[1].Play();
+                                                                        soundEffectInstances[i] = scoreCounter.soundEffects[1].CreateInstance();
+                                                                        soundEffectInstances[i].Play();
                                                                         break;
                                                                     }
                                                                 }
@@ -1758,7 +1765,8 @@ namespace RockBlocks
                                                                         soundEffectInstances[i].Dispose();
                                                                     }
                                                                     soundEffectInstances = new SoundEffectInstance[16];
-                                                                    soundEffectInstances[0] = scoreCounter.soundEffects[1].Play();
+                                                                    soundEffectInstances[0] = scoreCounter.soundEffects[1].CreateInstance();
+                                                                    soundEffectInstances[0].Play();
                                                                 }
                                                             }
                                                             catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
@@ -1864,7 +1872,8 @@ namespace RockBlocks
                                                                         {
                                                                             if (soundEffectInstances[i] == null)
                                                                             {
-                                                                                soundEffectInstances[i] = gameOverMessage.soundEffect.Play();
+                                                                                soundEffectInstances[i] = gameOverMessage.soundEffect.CreateInstance();
+                                                                                soundEffectInstances[i].Play();
                                                                                 break;
                                                                             }
                                                                         }
@@ -1875,7 +1884,8 @@ namespace RockBlocks
                                                                                 soundEffectInstances[i].Dispose();
                                                                             }
                                                                             soundEffectInstances = new SoundEffectInstance[16];
-                                                                            soundEffectInstances[0] = gameOverMessage.soundEffect.Play();
+                                                                            soundEffectInstances[0] = gameOverMessage.soundEffect.CreateInstance();
+                                                                            soundEffectInstances[0].Play();
                                                                         }
                                                                     }
                                                                     catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
@@ -1913,7 +1923,8 @@ namespace RockBlocks
                                                                         {
                                                                             if (soundEffectInstances[i] == null)
                                                                             {
-                                                                                soundEffectInstances[i] = gameOverMessage.soundEffect.Play();
+                                                                                soundEffectInstances[i] = gameOverMessage.soundEffect.CreateInstance();
+                                                                                soundEffectInstances[i].Play();
                                                                                 break;
                                                                             }
                                                                         }
@@ -1924,7 +1935,8 @@ namespace RockBlocks
                                                                                 soundEffectInstances[i].Dispose();
                                                                             }
                                                                             soundEffectInstances = new SoundEffectInstance[16];
-                                                                            soundEffectInstances[0] = gameOverMessage.soundEffect.Play();
+                                                                            soundEffectInstances[0] = gameOverMessage.soundEffect.CreateInstance();
+                                                                            soundEffectInstances[0].Play();
                                                                         }
                                                                     }
                                                                     catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
@@ -2082,7 +2094,8 @@ namespace RockBlocks
                                                                 {
                                                                     if (soundEffectInstances[i] == null)
                                                                     {
-                                                                        soundEffectInstances[i] = rockGraphics.soundEffects[2].Play();
+                                                                        soundEffectInstances[i] = rockGraphics.soundEffects[2].CreateInstance();
+                                                                        soundEffectInstances[i].Play();
                                                                         break;
                                                                     }
                                                                 }
@@ -2093,7 +2106,8 @@ namespace RockBlocks
                                                                         soundEffectInstances[i].Dispose();
                                                                     }
                                                                     soundEffectInstances = new SoundEffectInstance[16];
-                                                                    soundEffectInstances[0] = rockGraphics.soundEffects[2].Play();
+                                                                    soundEffectInstances[0] = rockGraphics.soundEffects[2].CreateInstance();
+                                                                    soundEffectInstances[0].Play();
                                                                 }
                                                             }
                                                             catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
@@ -2132,7 +2146,8 @@ namespace RockBlocks
                                                                 {
                                                                     if (soundEffectInstances[i] == null)
                                                                     {
-                                                                        soundEffectInstances[i] = rockGraphics.soundEffects[2].Play();
+                                                                        soundEffectInstances[i] = rockGraphics.soundEffects[2].CreateInstance();
+                                                                        soundEffectInstances[i].Play();
                                                                         break;
                                                                     }
                                                                 }
@@ -2143,7 +2158,8 @@ namespace RockBlocks
                                                                         soundEffectInstances[i].Dispose();
                                                                     }
                                                                     soundEffectInstances = new SoundEffectInstance[16];
-                                                                    soundEffectInstances[0] = rockGraphics.soundEffects[2].Play();
+                                                                    soundEffectInstances[0] = rockGraphics.soundEffects[2].CreateInstance();
+                                                                    soundEffectInstances[0].Play();
                                                                 }
                                                             }
                                                             catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
@@ -2505,7 +2521,8 @@ namespace RockBlocks
                                         {
                                             if (soundEffectInstances[i] == null)
                                             {
-                                                soundEffectInstances[i] = gameOverMessage.soundEffect.Play();
+                                                soundEffectInstances[i] = gameOverMessage.soundEffect.CreateInstance();
+                                                soundEffectInstances[i].Play();
                                                 break;
                                             }
                                         }
@@ -2516,7 +2533,8 @@ namespace RockBlocks
                                                 soundEffectInstances[i].Dispose();
                                             }
                                             soundEffectInstances = new SoundEffectInstance[16];
-                                            soundEffectInstances[0] = gameOverMessage.soundEffect.Play();
+                                            soundEffectInstances[0] = gameOverMessage.soundEffect.CreateInstance();
+                                            soundEffectInstances[0].Play();
                                         }
                                     }
                                     catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
