@@ -37,8 +37,8 @@ namespace RockBlocks
         /// </summary>
         private int[] kzhighCords;
         /// <summary>
-        /// Bottom y of each band. Blue's low is 434 and Yellow's is 433, so those two bands overlap
-        /// from 404 to 433. Red and Green end at high + 29.
+        /// Bottom y of each band. Blue ends at high + 30, the others at high + 29, so the bands do
+        /// not overlap.
         /// </summary>
         private int[] kzlowCords;
 
@@ -84,7 +84,7 @@ namespace RockBlocks
             kzhigh[0] = 404; // Blue string Rock Shape Height
             kzlow[0] = 434; // Blue string Rock Shape Low
             kzhigh[1] = 374; // Yellow string Rock Shape Height
-            kzlow[1] = 433; // Yellow string Rock Shape Low
+            kzlow[1] = 403; // Yellow string Rock Shape Low
             kzhigh[2] = 344; // Red string Rock Shape Height
             kzlow[2] = 373; // Red string Rock Shape Low
             kzhigh[3] = 314; // Green string Rock Shape Height

@@ -1134,10 +1134,10 @@ namespace RockBlocks
 
                             if (!gameOver)
                             {
-                                // The in-game help toggle is only active while strings 0 to 2 are
+                                // The in-game help toggle is only active while strings 0 to 3 are
                                 // dark. Back is not a string button, so this stops help from
-                                // opening during a held chord. String 3 is not checked here.
-                                if(!guitarStrings.isLit[0] && !(guitarStrings.isLit[1]) && !(guitarStrings.isLit[2]))
+                                // opening during a held chord.
+                                if(!guitarStrings.isLit[0] && !(guitarStrings.isLit[1]) && !(guitarStrings.isLit[2]) && !(guitarStrings.isLit[3]))
                                 {
                                     // This is a four-state toggle on Back. It opens on a press,
                                     // waits for the release, closes on the next press, then waits

@@ -76,9 +76,8 @@ namespace RockBlocks
 
             speedGauge = null;
 
-            // Until a speed change arrives the maximum is 1, so setCollision cannot raise the
-            // amount.
-            maxAmountBasedSpeed = 1;
+            // Until a speed change arrives the maximum is 50, the cap for speed 1.
+            maxAmountBasedSpeed = 50;
             currentAmount = 1;
 
         }
