@@ -76,7 +76,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         /// </summary>
         public static SignedInGamerCollection SignedInGamers { get; } = new SignedInGamerCollection();
 
-        public string Gamertag { get; set; }
+        public string Gamertag { get; protected set; }
     }
 
     /// <summary>
