@@ -19,7 +19,7 @@ namespace RockBlocks.Tests
     /// </summary>
     public class TestGame : RockBlocksGame
     {
-        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, LeftShoulder = 9, RightShoulder = 10, Up = 11, Down = 12;
+        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, LeftShoulder = 9, Up = 11, Down = 12;
         public const int LeftTrigger = 4, RightTrigger = 5;
         public const int Yellow = 1, Red = 2, Green = 3, Blue = 4;
 
