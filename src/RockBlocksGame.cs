@@ -2353,14 +2353,6 @@ namespace RockBlocks
                             }
                         }
 
-                        if (!menuCanPress)
-                        {
-                            if (GamePad.GetState(theController).Buttons.B == ButtonState.Released)
-                            {
-                                menuCanPress = true;
-                            }
-                        }
-
                         if (GamePad.GetState(theController).DPad.Up == ButtonState.Pressed)
                         {
                             if (menuCanPress)
@@ -2438,14 +2430,6 @@ namespace RockBlocks
                                 gameState = 3;
 
                                 MediaPlayer.Resume();
-                            }
-                        }
-
-                        if (!menuCanPress)
-                        {
-                            if (GamePad.GetState(theController).Buttons.B == ButtonState.Released)
-                            {
-                                menuCanPress = true;
                             }
                         }
 
@@ -2594,7 +2578,6 @@ namespace RockBlocks
                                 {
                                     highScores.resetData();
                                     highScores.getHighScores();
-                                    anotherPressingButton = true;
                                     menuCanPress = true;
                                     gameClock = -1;
                                     gameState = 3;

@@ -208,12 +208,13 @@ namespace RockBlocks.Tests
             TestGame g = new TestGame();
             Func<SoundEffectInstance[]> pool = () => g.Get<SoundEffectInstance[]>("soundEffectInstances");
             SoundEffectInstance[] before = null;
-            g.Do(() => MediaPlayer.Volume = 0.5f).ToMenu().Choose(3).Flick(Up).Note(() => Math.Round(MediaPlayer.Volume, 3))
-                .Do(() => MediaPlayer.Volume = 1.0f).Flick(Up).Note(() => Math.Round(MediaPlayer.Volume, 3)).Tap(B).Note(() => g.State)
-                .Choose(4).Flick(Up).Flick(Down).Note(() => Math.Round(SoundEffect.MasterVolume, 3))
+            g.Do(() => MediaPlayer.Volume = 0.5f).ToMenu().Choose(3).Tap(Up).Note(() => Math.Round(MediaPlayer.Volume, 3))
+                .Do(() => MediaPlayer.Volume = 1.0f).Tap(Up).Note(() => Math.Round(MediaPlayer.Volume, 3))
+                .Tap(Down).Note(() => Math.Round(MediaPlayer.Volume, 3)).Tap(B).Note(() => g.State)
+                .Choose(4).Tap(Up).Tap(Down).Note(() => Math.Round(SoundEffect.MasterVolume, 3))
                 .Do(() => before = (SoundEffectInstance[])pool().Clone()).Tap(A)
                 .Note(() => pool().Any(s => s != null && !before.Contains(s))).Tap(B).Note(() => g.State).Play();
-            Assert.Equal(new object[] { 0.51, 1.0, 3, 0.99, true, 3 }, g.Notes);
+            Assert.Equal(new object[] { 0.51, 1.0, 0.99, 3, 0.99, true, 3 }, g.Notes);
         }
 
         [Fact]
@@ -222,9 +223,9 @@ namespace RockBlocks.Tests
             TestGame g = new TestGame();
             WriteSave(g, "Ann", 2, 77);
             g.ToMenu().Choose(7).Note(() => g.State).Tap(B).Note(() => g.State).Note(() => g.SaveFile().player[0])
-                .Choose(7).Press(A).Note(() => g.State).Note(() => g.SaveFile().player[0])
-                .Note(() => g.Get<HighScores>("highScores").saveGameData.player[0]).Release(A).Play();
-            Assert.Equal(new object[] { 9, 3, "Ann", 3, "JaldeZo", "JaldeZo" }, g.Notes);
+                .Choose(7).Press(A).Note(() => g.SaveFile().player[0]).Release(A).Wait(10).Note(() => g.State)
+                .Note(() => g.Get<HighScores>("highScores").saveGameData.player[0]).Play();
+            Assert.Equal(new object[] { 9, 3, "Ann", "JaldeZo", 3, "JaldeZo" }, g.Notes);
         }
 
         [Fact]

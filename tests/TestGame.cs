@@ -107,8 +107,6 @@ namespace RockBlocks.Tests
         public TestGame Press(int button) { return Do(() => SDL_JoystickSetVirtualButton(pad, button, 1)).Wait(3); }
         public TestGame Release(int button) { return Do(() => SDL_JoystickSetVirtualButton(pad, button, 0)).Wait(3); }
         public TestGame Tap(int button) { return Press(button).Release(button); }
-        /// <summary>A press that lasts one update.</summary>
-        public TestGame Flick(int button) { return Do(() => SDL_JoystickSetVirtualButton(pad, button, 1)).Release(button); }
         public TestGame Pull(int trigger, short value) { return Do(() => SDL_JoystickSetVirtualAxis(pad, trigger, value)).Wait(3); }
 
         /// <summary>From the start through the agreement and the splash to the menu, ready for input.</summary>
