@@ -65,8 +65,8 @@ namespace RockBlocks
         public bool highScoresObtained { get; private set; }
         public bool scoreCounterStatus { get; private set; }
         /// <summary>
-        /// Set when no device could be obtained or it was not connected during a load or save, so
-        /// the scores could not be kept on storage.
+        /// Set when no device could be obtained, it was not connected during a load or save, or the
+        /// save file could not be written, so the scores could not be kept on storage.
         /// </summary>
         public bool memoryJacked { get; private set; }
      
@@ -296,9 +296,8 @@ namespace RockBlocks
                         break;
                     }
 
-                    // With flips equal or lower, the score alone decides; ties do not displace an
-                    // existing entry.
-                    if ( onGoingScore > saveGameData.score[i] )
+                    // With equal flips the score decides; ties do not displace an existing entry.
+                    if ( onGoingFlips == saveGameData.flips[i] && onGoingScore > saveGameData.score[i] )
                     {
                         indexToSaveAt = i;
                         break;
@@ -325,13 +324,13 @@ namespace RockBlocks
                         saveGameData.flips[i] = saveGameData.flips[i - 1];
                     }
 
-                    string sss = "";
+                    string sss = "No Name";
 
 
                     try
                     {
                         // Reading the signed-in gamer can throw when no gamer is signed in at
-                        // playerIndex; the slot then keeps the shifted copy from the entry above.
+                        // playerIndex; the entry is then saved as "No Name".
                         GamerProfile profile = Gamer.SignedInGamers[this.playerIndex].GetProfile ();
                         if ( profile == null )
                         {
@@ -341,17 +340,17 @@ namespace RockBlocks
                         {
                             sss = Gamer.SignedInGamers[this.playerIndex].Gamertag;
                         }
-
-                        saveGameData.player[indexToSaveAt] = sss;
-                        // Stored from scoreCounter rather than the ongoing values, so
-                        // setScoreCounter must have been called before any ranked save.
-                        saveGameData.score[indexToSaveAt] = scoreCounter.theScore;
-                        saveGameData.flips[indexToSaveAt] = scoreCounter.scoreFlips;
                     }
                     catch ( Exception ex )
                     {
                         string dd = ex.Message;
                     }
+
+                    saveGameData.player[indexToSaveAt] = sss;
+                    // Stored from scoreCounter rather than the ongoing values, so
+                    // setScoreCounter must have been called before any ranked save.
+                    saveGameData.score[indexToSaveAt] = scoreCounter.theScore;
+                    saveGameData.flips[indexToSaveAt] = scoreCounter.scoreFlips;
                 }
             }
 
@@ -378,6 +377,7 @@ namespace RockBlocks
                 catch ( Exception ex )
                 {
                     string dd = ex.Message;
+                    memoryJacked = true;
                 }
 
                 // Ok, we're done with the saving, so make sure we dispose of the container.

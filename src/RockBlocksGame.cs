@@ -264,7 +264,9 @@ namespace RockBlocks
         /// </summary>
         protected override void LoadContent()
         {
-            // Create a new SpriteBatch, which can be used to draw textures.
+            // Create a new SpriteBatch, which can be used to draw textures. Each game end loads the
+            // content again, so the previous batch is disposed first.
+            if (spriteBatch != null) { spriteBatch.Dispose(); }
             spriteBatch = new SpriteBatch(GraphicsDevice);
 
             font1 = Content.Load<SpriteFont>("fonts/SpriteFont1");
@@ -1089,13 +1091,14 @@ namespace RockBlocks
                                         if (GamePad.GetState(theController).Buttons.A == ButtonState.Pressed)
                                         {
                                             playerDone = true;
+                                            menuCanPress = false;
                                         }
                                     }
                                     else
                                     {
-                                        // menuCanPress must be true here. It was set when play
-                                        // started, and the menu navigation code sets it again when
-                                        // the D-pad is released.
+                                        // The first A press cleared menuCanPress. It is set again
+                                        // when A is released, so the commit needs a new press.
+                                        if (GamePad.GetState(theController).Buttons.A == ButtonState.Released) { menuCanPress = true; }
                                         if (menuCanPress)
                                         {
                                             if (GamePad.GetState(theController).Buttons.A == ButtonState.Pressed)
@@ -1178,13 +1181,13 @@ namespace RockBlocks
                                 if (speedPlay)
                                 {
                                     // In speed play, any clear below top speed wipes the whole
-                                    // board. The blocks array is rebuilt by Draw when it is null,
-                                    // and gameMap resets every row floor.
+                                    // board. The blocks array is replaced by an empty one, and
+                                    // gameMap resets every row floor.
                                     if(collisionSpeedPlay)
                                     {
                                         if(speedGauge.currentSpeed < 10)
                                         {
-                                            blocks = null;
+                                            blocks = new Block[77];
                                             gameMap = new GameMap();
                                             collisionSpeedPlay = false;
                                         }
@@ -1217,7 +1220,7 @@ namespace RockBlocks
 
                                 // Pause opens on Right Shoulder or Start. gamePausedPressed stops
                                 // a held button from reopening the menu every frame. It clears
-                                // when either button is released.
+                                // when both buttons are released.
                                 if (!gamePausedPressed)
                                 {
                                     if (GamePad.GetState(theController).Buttons.RightShoulder == ButtonState.Pressed ||
@@ -1230,7 +1233,7 @@ namespace RockBlocks
                                 }
                                 else
                                 {
-                                    if (GamePad.GetState(theController).Buttons.RightShoulder == ButtonState.Released ||
+                                    if (GamePad.GetState(theController).Buttons.RightShoulder == ButtonState.Released &&
                                         GamePad.GetState(theController).Buttons.Start == ButtonState.Released)
                                     {
                                         gamePausedPressed = false;
@@ -1896,7 +1899,7 @@ namespace RockBlocks
                                                                 }
                                                                 else
                                                                 {
-                                                                    blocks = null;
+                                                                    blocks = new Block[77];
                                                                     gameMap = new GameMap();
                                                                 }
                                                             }
@@ -1947,7 +1950,7 @@ namespace RockBlocks
                                                                 }
                                                                 else
                                                                 {
-                                                                    blocks = null;
+                                                                    blocks = new Block[77];
                                                                     gameMap = new GameMap();
                                                                 }
                                                             }
@@ -3000,8 +3003,8 @@ namespace RockBlocks
                 else
                 {
                     // A null blocks array is rebuilt here with 77 empty slots. Update relies on
-                    // this after a board wipe, because it sets blocks to null and expects a fresh
-                    // array on the next frame.
+                    // this after a game ends and after egg 7, because they set blocks to null and
+                    // expect a fresh array on the next frame.
                     blocks = new Block[77];
                 }
 

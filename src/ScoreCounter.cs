@@ -278,12 +278,12 @@ namespace RockBlocks
         }
 
         /// <summary>
-        /// The digit textures are not updated here, so the display keeps showing the old score
-        /// until the next award.
+        /// The digits are refreshed here too, so the display shows the reset score at once.
         /// </summary>
         public void resetScore()
         {
             theScore = 0;
+            convertNumber(theScore);
 
             ScoreCounterArgs sendBack = new ScoreCounterArgs(theScore, scoreFlips);
             OnScoreIncreased(sendBack);

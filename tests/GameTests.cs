@@ -93,9 +93,10 @@ namespace RockBlocks.Tests
             }
             g.ToMenu().Choose(0).Strike(X, 410).Note(() => g.Score).Land().Land().Note(() => g.Score)
                 .Note(() => g.Get<GameMap>("gameMap").bottom[2]).Land().Land().Note(() => g.Score)
-                .Then(() => g.Get<bool>("gameOver")).Note(() => g.Rock.row).Tap(A).Note(() => g.State).Play();
-            // 1 point times 2 hits, 5 times colour 2, 50 times colour 3 and shape 2.
-            Assert.Equal(new object[] { 2u, 12u, 545, 312u, 4, 5 }, g.Notes);
+                .Then(() => g.Get<bool>("gameOver")).Note(() => g.Rock.row).Tap(A).Note(() => g.State).Tap(A).Note(() => g.State).Play();
+            // 1 point times 2 hits, 5 times colour 2, 50 times colour 3 and shape 2; the first A
+            // only acknowledges the end screen.
+            Assert.Equal(new object[] { 2u, 12u, 545, 312u, 4, 4, 5 }, g.Notes);
             HighScores.SaveGameData saved = g.SaveFile();
             Assert.Equal(Environment.UserName, saved.player[1]);
             Assert.Equal(312u, saved.score[1]);
@@ -161,10 +162,12 @@ namespace RockBlocks.Tests
         public void EndlessPlayClearsAFullBoardAndKeepsToSpeedsOneToFour()
         {
             TestGame g = new TestGame();
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < 5; i++)
             {
                 g.Rocks(4, i % 2 == 0 ? Yellow : Red, 1);
             }
+            // The third red shape 5 miss raises egg 4 in the frame that it overflows row 4.
+            g.Rocks(1, Red, 5, 2, Red, 5, 4, Red, 5);
             g.ToMenu().Choose(6).Wait(10).Pull(RightTrigger, 32767).Pull(RightTrigger, 0);
             for (int i = 0; i < 4; i++)
             {
@@ -172,7 +175,7 @@ namespace RockBlocks.Tests
             }
             g.Note(() => g.Get<SpeedGauge>("speedGauge").proposedSpeed).Tap(Down).Tap(A)
                 .Note(() => g.Get<SpeedGauge>("speedGauge").currentSpeed)
-                .Land().Land().Land().Land().Land().Land().Wait(2)
+                .Land().Land().Land().Land().Land().Land().Land().Land().Wait(2)
                 .Note(() => g.Get<bool>("gameOver")).Note(() => g.Get<Block[]>("blocks").Count(b => b != null))
                 .Note(() => g.Get<GameMap>("gameMap").bottom[4]).Play();
             Assert.Equal(new object[] { 1, 4, false, 0, 545 }, g.Notes);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace RockBlocks.Tests
@@ -57,6 +58,8 @@ namespace RockBlocks.Tests
         [Fact]
         public void HighScoresRankFlipsBeforeScoreShiftDownKeepZeroOutAndReset()
         {
+            // The loaded game picks its own data folder, so it is made before this test's folder.
+            Assert.NotNull(Loaded);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "rockblocks-tests", Guid.NewGuid().ToString()));
             HighScores scores = LoadedScores();
             Assert.Equal(new[] { "JaldeZo", "TalriTix", null }, scores.saveGameData.player.Take(3));
@@ -77,6 +80,14 @@ namespace RockBlocks.Tests
             Assert.Equal(new[] { 1, 0, 0, 0 }, scores.saveGameData.flips.Take(4));
             Assert.Equal(new[] { Environment.UserName, "JaldeZo", Environment.UserName, "TalriTix" }, scores.saveGameData.player.Take(4));
             Assert.Equal(scores.saveGameData.score, LoadedScores().saveGameData.score);
+
+            // Fewer flips rank below a higher score; with nobody signed in the entry is "No Name".
+            Gamer.SignedInGamers[PlayerIndex.One] = null;
+            scores.setScoreCounter(Counter(600));
+            scores.saveHighScores();
+            Gamer.SignedInGamers[PlayerIndex.One] = new SignedInGamer();
+            Assert.Equal(new uint[] { 7, 1000000, 600, 500, 1 }, scores.saveGameData.score.Take(5));
+            Assert.Equal(new[] { Environment.UserName, "JaldeZo", "No Name", Environment.UserName }, scores.saveGameData.player.Take(4));
 
             scores.resetData();
             scores.getHighScores();
@@ -120,6 +131,8 @@ namespace RockBlocks.Tests
             ScoreCounter counter = Counter();
             counter.placeHolder_ScoreAchieved(null, new PlaceHolderArgs(false, true, false, 3, 5));
             Assert.Equal(15u, counter.getScore());
+            counter.resetScore();
+            Assert.All(counter.actualDisplay, digit => Assert.Same(counter.videoFrames[0], digit));
 
             ScoreCounter top = Counter(1999999999, 2000000000);
             Assert.Equal(3999999999u, top.getScore());
