@@ -324,7 +324,7 @@ namespace RockBlocks
                         saveGameData.flips[i] = saveGameData.flips[i - 1];
                     }
 
-                    string sss = "No Name";
+                    string gamerName = "No Name";
 
 
                     try
@@ -334,11 +334,11 @@ namespace RockBlocks
                         GamerProfile profile = Gamer.SignedInGamers[this.playerIndex].GetProfile ();
                         if ( profile == null )
                         {
-                            sss = "No Name";
+                            gamerName = "No Name";
                         }
                         else
                         {
-                            sss = Gamer.SignedInGamers[this.playerIndex].Gamertag;
+                            gamerName = Gamer.SignedInGamers[this.playerIndex].Gamertag;
                         }
                     }
                     catch ( Exception ex )
@@ -346,7 +346,7 @@ namespace RockBlocks
                         string dd = ex.Message;
                     }
 
-                    saveGameData.player[indexToSaveAt] = sss;
+                    saveGameData.player[indexToSaveAt] = gamerName;
                     // Stored from scoreCounter rather than the ongoing values, so
                     // setScoreCounter must have been called before any ranked save.
                     saveGameData.score[indexToSaveAt] = scoreCounter.theScore;

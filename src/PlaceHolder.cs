@@ -93,8 +93,8 @@ namespace RockBlocks
                 // multiplier reports at this moment, next to the single points earned.
                 int total = totalMultiplier.getTheTotal();
                 int single = 1;
-                PlaceHolderArgs en = new PlaceHolderArgs(chordDisplayHolder, colorDisplayHolder, shapeDisplayHolder, total, single);
-                OnScoreAchieved(en);
+                PlaceHolderArgs args = new PlaceHolderArgs(chordDisplayHolder, colorDisplayHolder, shapeDisplayHolder, total, single);
+                OnScoreAchieved(args);
             }
             else if (value == 5)
             {
@@ -108,8 +108,8 @@ namespace RockBlocks
                 frameCount = 0;
                 int total = totalMultiplier.getTheTotal();
                 int single = 5;
-                PlaceHolderArgs en = new PlaceHolderArgs(chordDisplayHolder, colorDisplayHolder, shapeDisplayHolder, total, single);
-                OnScoreAchieved(en);
+                PlaceHolderArgs args = new PlaceHolderArgs(chordDisplayHolder, colorDisplayHolder, shapeDisplayHolder, total, single);
+                OnScoreAchieved(args);
             }
             else if (value == 50)
             {
@@ -123,8 +123,8 @@ namespace RockBlocks
                 frameCount = 0;
                 int total = totalMultiplier.getTheTotal();
                 int single = 50;
-                PlaceHolderArgs en = new PlaceHolderArgs(chordDisplayHolder, colorDisplayHolder, shapeDisplayHolder, total, single);
-                OnScoreAchieved(en);
+                PlaceHolderArgs args = new PlaceHolderArgs(chordDisplayHolder, colorDisplayHolder, shapeDisplayHolder, total, single);
+                OnScoreAchieved(args);
             }
         }
 

@@ -360,11 +360,11 @@ namespace RockBlocks
                     // for six more steps, about one second, before moving on.
                     if(gameClock == 10 || gameClock == 20 || gameClock == 30 || gameClock == 40 || gameClock == 50 || gameClock == 60)
                     {
-                        Animator jackName = jaldeZoGraphics.getAnimator();
+                        Animator animator = jaldeZoGraphics.getAnimator();
 
-                        if (!jackName.isOver())
+                        if (!animator.isOver())
                         {
-                            jackName.advance();
+                            animator.advance();
                         }
                         else
                         {
@@ -404,11 +404,11 @@ namespace RockBlocks
                 {
                     if (gameClock == 10 || gameClock == 20 || gameClock == 30 || gameClock == 40 || gameClock == 50 || gameClock == 60)
                     {
-                        Animator jackName = talriTixGraphics.getAnimator();
+                        Animator animator = talriTixGraphics.getAnimator();
 
-                        if (!jackName.isOver())
+                        if (!animator.isOver())
                         {
-                            jackName.advance();
+                            animator.advance();
                         }
                         else
                         {
@@ -1389,10 +1389,10 @@ namespace RockBlocks
 
                                     if(speedGaugePause > 80)
                                     {
-                                        Animator jackName = speedGauge.getAnimator();
-                                        if (!jackName.isOver())
+                                        Animator animator = speedGauge.getAnimator();
+                                        if (!animator.isOver())
                                         {
-                                            jackName.advance();
+                                            animator.advance();
                                         }
                                     }
                                 }
@@ -1663,9 +1663,9 @@ namespace RockBlocks
                                                     // are still filled.
                                                     int blockSize = 0;
 
-                                                    foreach (Block useless in blocks)
+                                                    foreach (Block block in blocks)
                                                     {
-                                                        if (useless == null)
+                                                        if (block == null)
                                                         {
                                                             break;
                                                         }
@@ -2871,22 +2871,22 @@ namespace RockBlocks
 
             if (gameState == 0)
             {
-                Animator jackName = jaldeZoGraphics.getAnimator();
+                Animator animator = jaldeZoGraphics.getAnimator();
 
-                spriteBatch.Draw(jaldeZoGraphics.videoFrames[jackName.displayFrame], jaldeZoGraphics.dimensions, Color.White);
+                spriteBatch.Draw(jaldeZoGraphics.videoFrames[animator.displayFrame], jaldeZoGraphics.dimensions, Color.White);
 
                 // The logo sound is asked for on every draw while frame 3 is shown. playLogoSound
                 // receives and returns the shared instance pool.
-                if (jackName.displayFrame == 3)
+                if (animator.displayFrame == 3)
                 {
                     soundEffectInstances = jaldeZoGraphics.playLogoSound(soundEffectInstances);
                 }
             }
             else if (gameState == 1)
             {
-                Animator jackName = talriTixGraphics.getAnimator();
+                Animator animator = talriTixGraphics.getAnimator();
 
-                spriteBatch.Draw(talriTixGraphics.videoFrames[jackName.displayFrame], talriTixGraphics.dimensions, Color.White);
+                spriteBatch.Draw(talriTixGraphics.videoFrames[animator.displayFrame], talriTixGraphics.dimensions, Color.White);
             }
             else if (gameState == 2)
             {
@@ -3062,8 +3062,8 @@ namespace RockBlocks
 
                 if (speedGauge.isAnimatorLive())
                 {
-                    Animator jackName = speedGauge.getAnimator();
-                    spriteBatch.Draw(speedGauge.videoFrames[jackName.displayFrame], speedGauge.dimensions, Color.White);
+                    Animator animator = speedGauge.getAnimator();
+                    spriteBatch.Draw(speedGauge.videoFrames[animator.displayFrame], speedGauge.dimensions, Color.White);
 
                     if (speedGauge.displayMessage)
                     {
@@ -3141,14 +3141,14 @@ namespace RockBlocks
 
                 if (shapeGauge != null)
                 {
-                    Animator jackName = shapeGauge.getAnimator();
-                    spriteBatch.Draw(shapeGauge.videoFrames[jackName.displayFrame], shapeGauge.dimensions, Color.White);
+                    Animator animator = shapeGauge.getAnimator();
+                    spriteBatch.Draw(shapeGauge.videoFrames[animator.displayFrame], shapeGauge.dimensions, Color.White);
                 }
 
                 if (colorGauge != null)
                 {
-                    Animator jackName = colorGauge.getAnimator();
-                    spriteBatch.Draw(colorGauge.videoFrames[jackName.displayFrame], colorGauge.dimensions, Color.White);
+                    Animator animator = colorGauge.getAnimator();
+                    spriteBatch.Draw(colorGauge.videoFrames[animator.displayFrame], colorGauge.dimensions, Color.White);
                 }
 
                 if (totalMultiplier != null)

@@ -120,15 +120,15 @@ namespace RockBlocks
 
             // Lays out ten digit slots 16 pixels wide, left to right, from x 40 at y 75. The last
             // slot starts at x 40 + 9*16 = 184.
-            int hijack1 = 0;
-            int hijack2 = 40;
-            int hijack3 = 75;
+            int slot = 0;
+            int startingXPos = 40;
+            int startingYPos = 75;
 
-            while (hijack1 < dimensions.Length)
+            while (slot < dimensions.Length)
             {
-                dimensions[hijack1] = new Rectangle(hijack2, hijack3, 16, 30);
-                hijack1++;
-                hijack2 += 16;
+                dimensions[slot] = new Rectangle(startingXPos, startingYPos, 16, 30);
+                slot++;
+                startingXPos += 16;
             }
 
             displayFrame[0] = rockBlocksGame.Content.Load<Texture2D>("scoreCounter/ScoreSign");
@@ -137,15 +137,15 @@ namespace RockBlocks
             dfDimensions[0] = new Rectangle(40, 25, 160, 50);
             dfDimensions[1] = new Rectangle(40, 105, 160, 25);
 
-            hijack1 = 0;
+            slot = 0;
 
             // Starts the display as ten zero digits, so something is drawn before the first score
             // arrives.
-            while (hijack1 < 10)
+            while (slot < 10)
             {
-                actualDisplay[hijack1] = videoFrames[0];
-                actualDimensions[hijack1] = dimensions[hijack1];
-                hijack1++;
+                actualDisplay[slot] = videoFrames[0];
+                actualDimensions[slot] = dimensions[slot];
+                slot++;
             }
 
             soundEffects = new SoundEffect[3];
@@ -179,11 +179,11 @@ namespace RockBlocks
                     actualDimensions[i] = dimensions[i];
                 }
 
-                int goBack = 0;
+                int digitIndex = 0;
                 char[] individualNumber = convertToString.ToCharArray();
-                while (goBack < totalDigits)
+                while (digitIndex < totalDigits)
                 {
-                    switch (individualNumber[goBack])
+                    switch (individualNumber[digitIndex])
                     {
                         case '1':
                             actualDisplay[numberOfZeros] = videoFrames[1];
@@ -229,7 +229,7 @@ namespace RockBlocks
                             break;
                     }
                     numberOfZeros++;
-                    goBack++;
+                    digitIndex++;
                 }
             }
         }

@@ -82,24 +82,24 @@ namespace RockBlocks
             
 
             //Loads the video timed frames.
-            int row = 0;
+            int slot = 0;
 
             int startingXPos = 60;
             int startingYPos = 262;
 
             // Lays the ten digit cells side by side, 16 pixels apart from x = 60, so slot 6 starts
             // at x = 156; only the first seven are used for display.
-            for (row = 0; row < dimensions.Length; row++)
+            for (slot = 0; slot < dimensions.Length; slot++)
             {
-                dimensions[row] = new Rectangle(startingXPos, startingYPos, 16, 35);
+                dimensions[slot] = new Rectangle(startingXPos, startingYPos, 16, 35);
                 startingXPos = startingXPos + 16;
             }
 
             // Starts the counter showing 0000000 before any gauge is attached.
-            for(row = 0; row < 7; row++)
+            for(slot = 0; slot < 7; slot++)
             {
-                actualDisplay[row] = videoFrames[0];
-                actualDimensions[row] = dimensions[row];
+                actualDisplay[slot] = videoFrames[0];
+                actualDimensions[slot] = dimensions[slot];
             }
 
             speedGauge = null;
