@@ -585,9 +585,8 @@ namespace RockBlocks
             {
                 eggSound.Play();
             }
-            catch (InstancePlayLimitException exception)
+            catch (InstancePlayLimitException)
             {
-                String message = exception.Message;
             }
         }
         /// <summary>

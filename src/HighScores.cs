@@ -217,11 +217,10 @@ namespace RockBlocks
                         }
                    
                     }
-                    catch( Exception ex )
+                    catch( Exception )
                     {
                         // A corrupt or unreadable file keeps the table as it was and still marks
                         // the scores as obtained.
-                        string er = ex.Message;
                     }
                     // Ok now we dispose of the container again.
                     container.Dispose ();
@@ -239,11 +238,11 @@ namespace RockBlocks
                     // No file yet: seed two default entries and write them out; fakeData keeps
                     // this save from ranking the current score into them.
                     saveGameData.player[0] = "JaldeZo";
-                    saveGameData.score[0] = Convert.ToUInt32 ( 1000000 );
+                    saveGameData.score[0] = 1000000;
                     saveGameData.flips[0] = 0;
 
                     saveGameData.player[1] = "TalriTix";
-                    saveGameData.score[1] = Convert.ToUInt32 ( 1 );
+                    saveGameData.score[1] = 1;
                     saveGameData.flips[1] = 0;
                     fakeData = true;
 
@@ -261,11 +260,11 @@ namespace RockBlocks
                 saveGameData.flips = new int[12];
                 saveGameData.Count = 12;
                 saveGameData.player[0] = "JaldeZo";
-                saveGameData.score[0] = Convert.ToUInt32 ( 1000000 );
+                saveGameData.score[0] = 1000000;
                 saveGameData.flips[0] = 0;
 
                 saveGameData.player[1] = "TalriTix";
-                saveGameData.score[1] = Convert.ToUInt32 ( 1 );
+                saveGameData.score[1] = 1;
                 saveGameData.flips[1] = 0;
                 fakeData = true;
                 saveHighScores();
@@ -341,9 +340,8 @@ namespace RockBlocks
                             gamerName = Gamer.SignedInGamers[this.playerIndex].Gamertag;
                         }
                     }
-                    catch ( Exception ex )
+                    catch ( Exception )
                     {
-                        string dd = ex.Message;
                     }
 
                     saveGameData.player[indexToSaveAt] = gamerName;
@@ -374,9 +372,8 @@ namespace RockBlocks
                     }
                 }
 
-                catch ( Exception ex )
+                catch ( Exception )
                 {
-                    string dd = ex.Message;
                     memoryJacked = true;
                 }
 

@@ -148,11 +148,10 @@ namespace RockBlocks
                 }
             }
 
-            catch ( InstancePlayLimitException ex )
+            catch ( InstancePlayLimitException )
             {
                 // Hitting the play limit leaves the sound unplayed, and the cache is returned
                 // unchanged.
-                string exMess = ex.Message;
             }
 
             return soundEffectInstances;

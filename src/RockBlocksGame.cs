@@ -1650,10 +1650,8 @@ namespace RockBlocks
                                                             soundEffectInstances[0].Play();
                                                         }
                                                     }
-                                                    catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
+                                                    catch (InstancePlayLimitException)
                                                     {
-                                                        String sound;
-                                                        sound = e.Message;
                                                     }
 
                                                     // This counts the filled slots at the front of the
@@ -1733,10 +1731,8 @@ namespace RockBlocks
                                                                     soundEffectInstances[0].Play();
                                                                 }
                                                             }
-                                                            catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
+                                                            catch (InstancePlayLimitException)
                                                             {
-                                                                String sound;
-                                                                sound = e.Message;
                                                             }
                                                         }
                                                         else
@@ -1772,10 +1768,8 @@ namespace RockBlocks
                                                                     soundEffectInstances[0].Play();
                                                                 }
                                                             }
-                                                            catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
+                                                            catch (InstancePlayLimitException)
                                                             {
-                                                                String sound;
-                                                                sound = e.Message;
                                                             }
                                                         }
 
@@ -1891,10 +1885,8 @@ namespace RockBlocks
                                                                             soundEffectInstances[0].Play();
                                                                         }
                                                                     }
-                                                                    catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
+                                                                    catch (InstancePlayLimitException)
                                                                     {
-                                                                        String sound;
-                                                                        sound = e.Message;
                                                                     }
                                                                 }
                                                                 else
@@ -1942,10 +1934,8 @@ namespace RockBlocks
                                                                             soundEffectInstances[0].Play();
                                                                         }
                                                                     }
-                                                                    catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
+                                                                    catch (InstancePlayLimitException)
                                                                     {
-                                                                        String sound;
-                                                                        sound = e.Message;
                                                                     }
                                                                 }
                                                                 else
@@ -2113,10 +2103,8 @@ namespace RockBlocks
                                                                     soundEffectInstances[0].Play();
                                                                 }
                                                             }
-                                                            catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
+                                                            catch (InstancePlayLimitException)
                                                             {
-                                                                String sound;
-                                                                sound = e.Message;
                                                             }
 
                                                             // A strum on the blue string also clears the first
@@ -2165,10 +2153,8 @@ namespace RockBlocks
                                                                     soundEffectInstances[0].Play();
                                                                 }
                                                             }
-                                                            catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
+                                                            catch (InstancePlayLimitException)
                                                             {
-                                                                String sound;
-                                                                sound = e.Message;
                                                             }
 
                                                             rock.killRock();
@@ -2399,10 +2385,9 @@ namespace RockBlocks
                             menuCanPress = true;
                         }
 
-                        float tempVolumeDisplay = MediaPlayer.Volume;
                         // "P0" formats the 0..1 volume as a whole percent. For example, 0.5
                         // becomes "50 %", and the exact spacing depends on the culture.
-                        volumeDisplay = "Music Volume: " + tempVolumeDisplay.ToString("P0");
+                        volumeDisplay = "Music Volume: " + MediaPlayer.Volume.ToString("P0");
                     }
                     else
                     {
@@ -2524,10 +2509,8 @@ namespace RockBlocks
                                             soundEffectInstances[0].Play();
                                         }
                                     }
-                                    catch (Microsoft.Xna.Framework.Audio.InstancePlayLimitException e)
+                                    catch (InstancePlayLimitException)
                                     {
-                                        String sound;
-                                        sound = e.Message;
                                     }
                                 }
                             }
@@ -2537,8 +2520,7 @@ namespace RockBlocks
                             sfxAButtonPressed = false;
                         }
 
-                        float tempVolumeDisplay = SoundEffect.MasterVolume;
-                        volumeDisplay = "Effect Volume: " + tempVolumeDisplay.ToString("P0");
+                        volumeDisplay = "Effect Volume: " + SoundEffect.MasterVolume.ToString("P0");
                     }
                     else
                     {
